@@ -9,12 +9,12 @@ namespace IxriNia
 		{
 		}
 
-		public void Add(object oKey, object oValue) 
+		new public void Add(object oKey, object oValue) 
 		{
 			base.Add((string)oKey, (float)oValue);
 		}
 
-		public object this[object strKey]
+		new public object this[object strKey]
 		{
 			get
 			{

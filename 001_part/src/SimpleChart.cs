@@ -35,6 +35,12 @@ namespace IxriNia
 
 		public SimpleChart()
 		{
+			SetStyle(ControlStyles.ResizeRedraw, true);
+
+			m_dpdValues.Add("Cat1", 10f);
+			m_dpdValues.Add("Cat2", 20f);
+			m_dpdValues.Add("Cat3", 30f);
+			m_dpdValues.Add("Cat4", 40f);
 		}
 
 		#endregion
