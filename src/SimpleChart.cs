@@ -144,7 +144,7 @@ namespace IxriNia
 
 		public void DrawColumnChart(Graphics g) 
 		{
-			int iStackIndex			= 0;
+			int iBarIndex			= 0;
 
 			if (m_dpdValues.Count > 5)
 				throw new ArgumentOutOfRangeException(String.Format("Maximum number of values = {0}", 5));
@@ -162,7 +162,7 @@ namespace IxriNia
 			Rectangle oChartRectangle = new Rectangle(60, 40, this.Width - 10 - 60, this.Height - 40 - 25);
 			g.FillRectangle(new SolidBrush(Color.FromArgb(204, 204, 204)), oChartRectangle);
 
-			int i = oChartRectangle.Height / 10;
+			int iGridSpacing = oChartRectangle.Height / 10;
 			int y = 0;
 			int iYCoord = 0;
 	
@@ -174,7 +174,7 @@ namespace IxriNia
 			{
 				string strText = String.Format("${0}", (j * fAmt));
 
-				iYCoord = oChartRectangle.Bottom - i * j;
+				iYCoord = oChartRectangle.Bottom - iGridSpacing * j;
 				y		= iYCoord - iTextHeight / 2;
 
 				g.DrawString(strText, m_fntLabels, new SolidBrush(Color.Black), 8, (float)y);
@@ -193,19 +193,19 @@ namespace IxriNia
 			if (m_dpdValues.Count == 0)
 				return;
 
-			int iMeasuredUnits = (oChartRectangle.Width - (m_dpdValues.Count + 1) * 10) / m_dpdValues.Count;
+			int iBarWidth = (oChartRectangle.Width - (m_dpdValues.Count + 1) * 10) / m_dpdValues.Count;
 
-			Rectangle oBarRectangle         = new Rectangle(0, 0, iMeasuredUnits, 0);
-			Rectangle oLabelRectangle       = new Rectangle(0, 0, iMeasuredUnits + 10, iTextHeight);
+			Rectangle oBarRectangle         = new Rectangle(0, 0, iBarWidth, 0);
+			Rectangle oLabelRectangle       = new Rectangle(0, 0, iBarWidth + 10, iTextHeight);
 
 			foreach (string strKey in m_dpdValues.Keys) 
 			{
-				SolidBrush oBrush = new SolidBrush(m_oItemColors[iStackIndex]);
+				SolidBrush oBrush = new SolidBrush(m_oItemColors[iBarIndex]);
 
 				int iBarHeight = fMax > 0 ? (int)((float)(m_dpdValues[strKey]) * (oChartRectangle.Height/fMax)) : 0;
 
 				oBarRectangle.Y = oChartRectangle.Bottom - iBarHeight;
-				oBarRectangle.X = oChartRectangle.Left + ((iStackIndex + 1) * 10) + iStackIndex * iMeasuredUnits;
+				oBarRectangle.X = oChartRectangle.Left + ((iBarIndex + 1) * 10) + iBarIndex * iBarWidth;
 				oBarRectangle.Height = iBarHeight;
 
 				g.FillRectangle(oBrush, oBarRectangle);
@@ -213,7 +213,7 @@ namespace IxriNia
 				fXCoord		= oBarRectangle.X + ((oBarRectangle.Width -  g.MeasureString(strKey, m_fntLabels).Width) / 2);
 				g.DrawString(strKey, m_fntLabels, new SolidBrush(Color.Black), fXCoord, oChartRectangle.Bottom + 5);
 		
-				iStackIndex++;
+				iBarIndex++;
 			}
 		}
 
