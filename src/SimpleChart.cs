@@ -177,7 +177,7 @@ namespace IxriNia
 				iYCoord = oChartRectangle.Bottom - iGridSpacing * j;
 				y		= iYCoord - iTextHeight / 2;
 
-				g.DrawString(strText, m_fntLabels, new SolidBrush(Color.Black), 8, (float)y);
+				g.DrawString(strText, m_fntLabels, new SolidBrush(Color.Black), 8, y);
 
 				switch(j) 
 				{
@@ -196,7 +196,6 @@ namespace IxriNia
 			int iBarWidth = (oChartRectangle.Width - (m_dpdValues.Count + 1) * 10) / m_dpdValues.Count;
 
 			Rectangle oBarRectangle         = new Rectangle(0, 0, iBarWidth, 0);
-			Rectangle oLabelRectangle       = new Rectangle(0, 0, iBarWidth + 10, iTextHeight);
 
 			foreach (string strKey in m_dpdValues.Keys) 
 			{
